@@ -1,7 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Text;
+using System.Text.Json.Serialization;
 using WELRETEC.ClientAPI.Client;
 
 namespace WELRETEC.ClientAPI.Model
 {
+    /// <summary>
+    /// ClientCouriersPost200Response
+    /// </summary>
+    public class ClientCouriersPost200Response : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ClientCouriersPost200Response" /> class.
+        /// </summary>
+        /// <param name="success">Успешность завершения запроса</param>
+        /// <param name="result">Результат запроса. Идентификатор</param>
+        /// <param name="error">Ошибка выполнения запроса</param>
+        [JsonConstructor]
+        public ClientCouriersPost200Response(Option<bool?> success = default, Option<decimal?> result = default, Option<string> error = default)
+        {
+            SuccessOption = success;
+            ResultOption = result;
+            ErrorOption = error;
+        }
+
+        /// <summary>
+        /// Успешность завершения запроса
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Option<bool?> SuccessOption { get; private set; }
+
+        /// <summary>
+        /// Успешность завершения запроса
+        /// </summary>
+        [JsonPropertyName("success")]
+        public bool? Success { get { return this.SuccessOption; } set { this.SuccessOption = new Option<bool?>(value); } }
+
+        /// <summary>
+        /// Результат запроса. Идентификатор
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Option<decimal?> ResultOption { get; private set; }
+
+        /// <summary>
+        /// Результат запроса. Идентификатор
+        /// </summary>
+        [JsonPropertyName("result")]
+        public decimal? Result { get { return this.ResultOption; } set { this.ResultOption = new Option<decimal?>(value); } }
+
+        /// <summary>
+        /// Ошибка выполнения запроса
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Option<string> ErrorOption { get; private set; }
+
+        /// <summary>
+        /// Ошибка выполнения запроса
+        /// </summary>
+        [JsonPropertyName("error")]
+        public string Error { get { return this.ErrorOption; } set { this.ErrorOption = new Option<string>(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        public override string ToString()
+        {
+            var sb = new StringBuilder();
+            sb.Append("class ClientCouriersPost200Response {\n");
+            sb.Append("  Success: ").Append(Success).Append("\n");
+            sb.Append("  Result: ").Append(Result).Append("\n");
+            sb.Append("  Error: ").Append(Error).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            // No rules are checked here; the null checks live in the converter.
+            yield break;
+        }
+    }
+
     /// <summary>
     /// Custom JSON converter for ClientCouriersPost200Response
     /// </summary>

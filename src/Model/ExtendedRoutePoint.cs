@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Text;
+using System.Text.Json;
 using System.Text.Json.Serialization;
 
 namespace WELRETEC.ClientAPI.Model 
@@ -270,6 +271,171 @@ namespace WELRETEC.ClientAPI.Model
             // No rules are checked here, so every instance passes validation, whatever its fields
             // hold.
             yield break;
+        }
+    }
+
+    /// <summary>
+    /// Custom JSON converter for ExtendedRoutePoint
+    /// </summary>
+    public class ExtendedRoutePointJsonConverter : JsonConverter<ExtendedRoutePoint>
+    {
+        /// <summary>
+        /// Deserializes json to <see cref="ExtendedRoutePoint"/>
+        /// </summary>
+        public override ExtendedRoutePoint Read(ref Utf8JsonReader utf8JsonReader, Type typeToConvert, JsonSerializerOptions jsonSerializerOptions)
+        {
+            int currentDepth = utf8JsonReader.CurrentDepth;
+
+            if (utf8JsonReader.TokenType != JsonTokenType.StartObject && utf8JsonReader.TokenType != JsonTokenType.StartArray)
+                throw new JsonException();
+
+            JsonTokenType startingTokenType = utf8JsonReader.TokenType;
+
+            Option<ExtendedRoutePoint.PointTypeEnum?> pointType = default;
+            Option<string> arriveTime = default;
+            Option<RoutePointData> point = default;
+            Option<decimal?> distanceFromFirstPoint = default;
+            Option<decimal?> distanceFromPreviousPoint = default;
+            Option<Identifier> courier = default;
+            Option<Identifier> warehouse = default;
+            Option<DateTime?> routeDate = default;
+
+            while (utf8JsonReader.Read())
+            {
+                if (startingTokenType == JsonTokenType.StartObject && utf8JsonReader.TokenType == JsonTokenType.EndObject && currentDepth == utf8JsonReader.CurrentDepth)
+                    break;
+
+                if (startingTokenType == JsonTokenType.StartArray && utf8JsonReader.TokenType == JsonTokenType.EndArray && currentDepth == utf8JsonReader.CurrentDepth)
+                    break;
+
+                // Only properties one level below the start are fields of this object.
+                if (utf8JsonReader.TokenType == JsonTokenType.PropertyName && currentDepth == utf8JsonReader.CurrentDepth - 1)
+                {
+                    string? propertyName = utf8JsonReader.GetString();
+                    utf8JsonReader.Read();
+
+                    switch (propertyName)
+                    {
+                        case "pointType":
+                            // A JSON null leaves the value unset; an unknown text becomes a set null.
+                            string? pointTypeRawValue = utf8JsonReader.GetString();
+                            if (pointTypeRawValue != null)
+                                pointType = new Option<ExtendedRoutePoint.PointTypeEnum?>(ExtendedRoutePoint.PointTypeEnumFromStringOrDefault(pointTypeRawValue));
+                            break;
+                        case "arriveTime":
+                            arriveTime = new Option<string>(utf8JsonReader.GetString());
+                            break;
+                        case "point":
+                            point = new Option<RoutePointData>(JsonSerializer.Deserialize<RoutePointData>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "distanceFromFirstPoint":
+                            distanceFromFirstPoint = new Option<decimal?>(utf8JsonReader.TokenType == JsonTokenType.Null ? (decimal?)null : utf8JsonReader.GetDecimal());
+                            break;
+                        case "distanceFromPreviousPoint":
+                            distanceFromPreviousPoint = new Option<decimal?>(utf8JsonReader.TokenType == JsonTokenType.Null ? (decimal?)null : utf8JsonReader.GetDecimal());
+                            break;
+                        case "courier":
+                            courier = new Option<Identifier>(JsonSerializer.Deserialize<Identifier>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "warehouse":
+                            warehouse = new Option<Identifier>(JsonSerializer.Deserialize<Identifier>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "routeDate":
+                            routeDate = new Option<DateTime?>(utf8JsonReader.TokenType == JsonTokenType.Null ? (DateTime?)null : utf8JsonReader.GetDateTime());
+                            break;
+                        default:
+                            break;
+                    }
+                }
+            }
+
+            if (pointType.IsSet && pointType.Value == null)
+                throw new ArgumentNullException(nameof(pointType), "Property is not nullable for class ExtendedRoutePoint.");
+
+            if (arriveTime.IsSet && arriveTime.Value == null)
+                throw new ArgumentNullException(nameof(arriveTime), "Property is not nullable for class ExtendedRoutePoint.");
+
+            if (point.IsSet && point.Value == null)
+                throw new ArgumentNullException(nameof(point), "Property is not nullable for class ExtendedRoutePoint.");
+
+            if (distanceFromFirstPoint.IsSet && distanceFromFirstPoint.Value == null)
+                throw new ArgumentNullException(nameof(distanceFromFirstPoint), "Property is not nullable for class ExtendedRoutePoint.");
+
+            if (distanceFromPreviousPoint.IsSet && distanceFromPreviousPoint.Value == null)
+                throw new ArgumentNullException(nameof(distanceFromPreviousPoint), "Property is not nullable for class ExtendedRoutePoint.");
+
+            if (courier.IsSet && courier.Value == null)
+                throw new ArgumentNullException(nameof(courier), "Property is not nullable for class ExtendedRoutePoint.");
+
+            if (warehouse.IsSet && warehouse.Value == null)
+                throw new ArgumentNullException(nameof(warehouse), "Property is not nullable for class ExtendedRoutePoint.");
+
+            if (routeDate.IsSet && routeDate.Value == null)
+                throw new ArgumentNullException(nameof(routeDate), "Property is not nullable for class ExtendedRoutePoint.");
+
+            return new ExtendedRoutePoint(pointType, arriveTime, point, distanceFromFirstPoint, distanceFromPreviousPoint, courier, warehouse, routeDate);
+        }
+
+        /// <summary>
+        /// Serializes a <see cref="ExtendedRoutePoint"/>
+        /// </summary>
+        public override void Write(Utf8JsonWriter writer, ExtendedRoutePoint extendedRoutePoint, JsonSerializerOptions jsonSerializerOptions)
+        {
+            writer.WriteStartObject();
+
+            WriteProperties(writer, extendedRoutePoint, jsonSerializerOptions);
+            writer.WriteEndObject();
+        }
+
+        /// <summary>
+        /// Serializes the properties of <see cref="ExtendedRoutePoint"/>
+        /// </summary>
+        public void WriteProperties(Utf8JsonWriter writer, ExtendedRoutePoint extendedRoutePoint, JsonSerializerOptions jsonSerializerOptions)
+        {
+            if (extendedRoutePoint.ArriveTimeOption.IsSet && extendedRoutePoint.ArriveTime == null)
+                throw new ArgumentNullException(nameof(extendedRoutePoint.ArriveTime), "Property is required for class ExtendedRoutePoint.");
+
+            if (extendedRoutePoint.PointOption.IsSet && extendedRoutePoint.Point == null)
+                throw new ArgumentNullException(nameof(extendedRoutePoint.Point), "Property is required for class ExtendedRoutePoint.");
+
+            if (extendedRoutePoint.CourierOption.IsSet && extendedRoutePoint.Courier == null)
+                throw new ArgumentNullException(nameof(extendedRoutePoint.Courier), "Property is required for class ExtendedRoutePoint.");
+
+            if (extendedRoutePoint.WarehouseOption.IsSet && extendedRoutePoint.Warehouse == null)
+                throw new ArgumentNullException(nameof(extendedRoutePoint.Warehouse), "Property is required for class ExtendedRoutePoint.");
+
+            if (extendedRoutePoint.PointTypeOption.IsSet && extendedRoutePoint.PointType != null)
+                writer.WriteString("pointType", ExtendedRoutePoint.PointTypeEnumToJsonValue(extendedRoutePoint.PointTypeOption.Value!.Value));
+
+            if (extendedRoutePoint.ArriveTimeOption.IsSet)
+                writer.WriteString("arriveTime", extendedRoutePoint.ArriveTime);
+
+            if (extendedRoutePoint.PointOption.IsSet)
+            {
+                writer.WritePropertyName("point");
+                JsonSerializer.Serialize(writer, extendedRoutePoint.Point, jsonSerializerOptions);
+            }
+
+            if (extendedRoutePoint.DistanceFromFirstPointOption.IsSet)
+                writer.WriteNumber("distanceFromFirstPoint", extendedRoutePoint.DistanceFromFirstPointOption.Value!.Value);
+
+            if (extendedRoutePoint.DistanceFromPreviousPointOption.IsSet)
+                writer.WriteNumber("distanceFromPreviousPoint", extendedRoutePoint.DistanceFromPreviousPointOption.Value!.Value);
+
+            if (extendedRoutePoint.CourierOption.IsSet)
+            {
+                writer.WritePropertyName("courier");
+                JsonSerializer.Serialize(writer, extendedRoutePoint.Courier, jsonSerializerOptions);
+            }
+
+            if (extendedRoutePoint.WarehouseOption.IsSet)
+            {
+                writer.WritePropertyName("warehouse");
+                JsonSerializer.Serialize(writer, extendedRoutePoint.Warehouse, jsonSerializerOptions);
+            }
+
+            if (extendedRoutePoint.RouteDateOption.IsSet)
+                writer.WriteString("routeDate", extendedRoutePoint.RouteDateOption.Value!.Value);
         }
     }
 }

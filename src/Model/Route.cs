@@ -3,10 +3,182 @@ using System.Collections.Generic;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using WELRETEC.ClientAPI.Client;
 
 namespace WELRETEC.ClientAPI.Model {
+    /// <summary>
+    /// A courier's route for a date
+    /// </summary>
+    public class Route : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Route" /> class.
+        /// </summary>
+        /// <param name="courier">Курьер</param>
+        /// <param name="distance">Длина маршрута</param>
+        /// <param name="ordersCount">Количество заказов</param>
+        /// <param name="state">Состояние маршрута</param>
+        /// <param name="warehouse">Склад</param>
+        /// <param name="varRoute">Точки маршрута</param>
+        [JsonConstructor]
+        public Route(Option<Identifier> courier = default, Option<decimal?> distance = default, Option<int?> ordersCount = default, Option<StateEnum?> state = default, Option<Identifier> warehouse = default, Option<List<RoutePoint>> varRoute = default)
+        {
+            CourierOption = courier;
+            DistanceOption = distance;
+            OrdersCountOption = ordersCount;
+            StateOption = state;
+            WarehouseOption = warehouse;
+            VarRouteOption = varRoute;
+        }
+
+        /// <summary>
+        /// The state of a route: new when made, counted once recounted
+        /// </summary>
+        public enum StateEnum
+        {
+            /// <summary>
+            /// Enum New for value: new
+            /// </summary>
+            New = 1,
+
+            /// <summary>
+            /// Enum Counted for value: counted
+            /// </summary>
+            Counted = 2
+        }
+
+        /// <summary>
+        /// Returns a <see cref="StateEnum"/>, or null for a text that is not known
+        /// </summary>
+        public static StateEnum? StateEnumFromStringOrDefault(string value)
+        {
+            if (value.Equals("new"))
+                return StateEnum.New;
+
+            if (value.Equals("counted"))
+                return StateEnum.Counted;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Converts a <see cref="StateEnum"/> to its JSON text
+        /// </summary>
+        public static string StateEnumToJsonValue(StateEnum? value)
+        {
+            if (value == StateEnum.New)
+                return "new";
+
+            if (value == StateEnum.Counted)
+                return "counted";
+
+            throw new NotImplementedException($"Value could not be handled: '{value}'");
+        }
+
+        /// <summary>
+        /// Курьер
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Option<Identifier> CourierOption { get; private set; }
+
+        /// <summary>
+        /// Курьер
+        /// </summary>
+        [JsonPropertyName("courier")]
+        public Identifier Courier { get { return this.CourierOption; } set { this.CourierOption = new Option<Identifier>(value); } }
+
+        /// <summary>
+        /// Длина маршрута
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Option<decimal?> DistanceOption { get; private set; }
+
+        /// <summary>
+        /// Длина маршрута
+        /// </summary>
+        [JsonPropertyName("distance")]
+        public decimal? Distance { get { return this.DistanceOption; } set { this.DistanceOption = new Option<decimal?>(value); } }
+
+        /// <summary>
+        /// Количество заказов
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Option<int?> OrdersCountOption { get; private set; }
+
+        /// <summary>
+        /// Количество заказов
+        /// </summary>
+        [JsonPropertyName("ordersCount")]
+        public int? OrdersCount { get { return this.OrdersCountOption; } set { this.OrdersCountOption = new Option<int?>(value); } }
+
+        /// <summary>
+        /// Состояние маршрута
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Option<StateEnum?> StateOption { get; private set; }
+
+        /// <summary>
+        /// Состояние маршрута
+        /// </summary>
+        [JsonPropertyName("state")]
+        public StateEnum? State { get { return this.StateOption; } set { this.StateOption = new Option<StateEnum?>(value); } }
+
+        /// <summary>
+        /// Склад
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Option<Identifier> WarehouseOption { get; private set; }
+
+        /// <summary>
+        /// Склад
+        /// </summary>
+        [JsonPropertyName("warehouse")]
+        public Identifier Warehouse { get { return this.WarehouseOption; } set { this.WarehouseOption = new Option<Identifier>(value); } }
+
+        /// <summary>
+        /// Точки маршрута
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Option<List<RoutePoint>> VarRouteOption { get; private set; }
+
+        /// <summary>
+        /// Точки маршрута
+        /// </summary>
+        [JsonPropertyName("route")]
+        public List<RoutePoint> VarRoute { get { return this.VarRouteOption; } set { this.VarRouteOption = new Option<List<RoutePoint>>(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        public override string ToString()
+        {
+            var sb = new StringBuilder();
+            sb.Append("class Route {\n");
+            sb.Append("  Courier: ").Append(Courier).Append("\n");
+            sb.Append("  Distance: ").Append(Distance).Append("\n");
+            sb.Append("  OrdersCount: ").Append(OrdersCount).Append("\n");
+            sb.Append("  State: ").Append(State).Append("\n");
+            sb.Append("  Warehouse: ").Append(Warehouse).Append("\n");
+            sb.Append("  VarRoute: ").Append(VarRoute).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            // No rules are checked here; the null checks live in the converter.
+            yield break;
+        }
+    }
+
     /// <summary>
     /// RouteJsonConverter for JSON serialization
     /// </summary>

@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using WELRETEC.ClientAPI.Client;
+
+namespace WELRETEC.ClientAPI.Model
+{
+    /// <summary>
+    /// ClientWarehousesGet200Response
+    /// </summary>
+    public class ClientWarehousesGet200Response : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ClientWarehousesGet200Response" /> class.
+        /// </summary>
+        /// <param name="success">Успешность завершения запроса</param>
+        /// <param name="result">Результат запроса. Список складов</param>
+        /// <param name="error">Ошибка выполнения запроса</param>
+        [JsonConstructor]
+        public ClientWarehousesGet200Response(Option<bool?> success = default, Option<List<Identifier>?> result = default, Option<string?> error = default)
+        {
+            SuccessOption = success;
+            ResultOption = result;
+            ErrorOption = error;
+        }
+
+
+        /// <summary>
+        /// Успешность завершения запроса
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Option<bool?> SuccessOption { get; private set; }
+
+        /// <summary>
+        /// Успешность завершения запроса
+        /// </summary>
+        [JsonPropertyName("success")]
+        public bool? Success { get { return this.SuccessOption; } set { this.SuccessOption = new Option<bool?>(value); } }
+
+        /// <summary>
+        /// Результат запроса. Список складов
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Option<List<Identifier>?> ResultOption { get; private set; }
+
+        /// <summary>
+        /// Результат запроса. Список складов
+        /// </summary>
+        [JsonPropertyName("result")]
+        public List<Identifier>? Result { get { return this.ResultOption; } set { this.ResultOption = new Option<List<Identifier>?>(value); } }
+
+        /// <summary>
+        /// Ошибка выполнения запроса
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Option<string?> ErrorOption { get; private set; }
+
+        /// <summary>
+        /// Ошибка выполнения запроса
+        /// </summary>
+        [JsonPropertyName("error")]
+        public string? Error { get { return this.ErrorOption; } set { this.ErrorOption = new Option<string?>(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        public override string ToString()
+        {
+            var sb = new StringBuilder();
+            sb.Append("class ClientWarehousesGet200Response {\n");
+            sb.Append("  Success: ").Append(Success).Append("\n");
+            sb.Append("  Result: ").Append(Result).Append("\n");
+            sb.Append("  Error: ").Append(Error).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            // No rules are checked here; the null checks live in the converter.
+            yield break;
+        }
+    }
+
+    /// <summary>
+    /// Custom JSON converter for ClientWarehousesGet200Response
+    /// </summary>
+    public class ClientWarehousesGet200ResponseJsonConverter : JsonConverter<ClientWarehousesGet200Response>
+    {
+        /// <summary>
+        /// Deserializes json to <see cref="ClientWarehousesGet200Response"/>
+        /// </summary>
+        public override ClientWarehousesGet200Response Read(ref Utf8JsonReader utf8JsonReader, Type typeToConvert, JsonSerializerOptions jsonSerializerOptions)
+        {
+            int currentDepth = utf8JsonReader.CurrentDepth;
+
+            if (utf8JsonReader.TokenType != JsonTokenType.StartObject && utf8JsonReader.TokenType != JsonTokenType.StartArray)
+                throw new JsonException();
+
+            JsonTokenType startingTokenType = utf8JsonReader.TokenType;
+
+            Option<bool?> success = default;
+            Option<List<Identifier>?> result = default;
+            Option<string?> error = default;
+
+            while (utf8JsonReader.Read())
+            {
+                if (startingTokenType == JsonTokenType.StartObject && utf8JsonReader.TokenType == JsonTokenType.EndObject && currentDepth == utf8JsonReader.CurrentDepth)
+                    break;
+
+                if (startingTokenType == JsonTokenType.StartArray && utf8JsonReader.TokenType == JsonTokenType.EndArray && currentDepth == utf8JsonReader.CurrentDepth)
+                    break;
+
+                // Only properties one level below the start are fields of this object.
+                if (utf8JsonReader.TokenType == JsonTokenType.PropertyName && currentDepth == utf8JsonReader.CurrentDepth - 1)
+                {
+                    string? propertyName = utf8JsonReader.GetString();
+                    utf8JsonReader.Read();
+
+                    switch (propertyName)
+                    {
+                        case "success":
+                            success = new Option<bool?>(utf8JsonReader.TokenType == JsonTokenType.Null ? (bool?)null : utf8JsonReader.GetBoolean());
+                            break;
+                        case "result":
+                            result = new Option<List<Identifier>?>(JsonSerializer.Deserialize<List<Identifier>?>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "error":
+                            error = new Option<string?>(utf8JsonReader.GetString());
+                            break;
+                        default:
+                            break;
+                    }
+                }
+            }
+
+            if (success.IsSet && success.Value == null)
+                throw new ArgumentNullException(nameof(success), "Property is not nullable for class ClientWarehousesGet200Response.");
+
+            if (result.IsSet && result.Value == null)
+                throw new ArgumentNullException(nameof(result), "Property is not nullable for class ClientWarehousesGet200Response.");
+
+            return new ClientWarehousesGet200Response(success, result, error);
+        }
+
+        /// <summary>
+        /// Serializes a <see cref="ClientWarehousesGet200Response"/>
+        /// </summary>
+        public override void Write(Utf8JsonWriter writer, ClientWarehousesGet200Response clientWarehousesGet200Response, JsonSerializerOptions jsonSerializerOptions)
+        {
+            writer.WriteStartObject();
+
+            WriteProperties(writer, clientWarehousesGet200Response, jsonSerializerOptions);
+            writer.WriteEndObject();
+        }
+
+        /// <summary>
+        /// Serializes the properties of <see cref="ClientWarehousesGet200Response"/>
+        /// </summary>
+        public void WriteProperties(Utf8JsonWriter writer, ClientWarehousesGet200Response clientWarehousesGet200Response, JsonSerializerOptions jsonSerializerOptions)
+        {
+            if (clientWarehousesGet200Response.ResultOption.IsSet && clientWarehousesGet200Response.Result == null)
+                throw new ArgumentNullException(nameof(clientWarehousesGet200Response.Result), "Property is required for class ClientWarehousesGet200Response.");
+
+            if (clientWarehousesGet200Response.SuccessOption.IsSet)
+                writer.WriteBoolean("success", clientWarehousesGet200Response.SuccessOption.Value!.Value);
+
+            if (clientWarehousesGet200Response.ResultOption.IsSet)
+            {
+                writer.WritePropertyName("result");
+                JsonSerializer.Serialize(writer, clientWarehousesGet200Response.Result, jsonSerializerOptions);
+            }
+
+            // A set null is written as an explicit JSON null.
+            if (clientWarehousesGet200Response.ErrorOption.IsSet)
+                if (clientWarehousesGet200Response.ErrorOption.Value != null)
+                    writer.WriteString("error", clientWarehousesGet200Response.Error);
+                else
+                    writer.WriteNull("error");
+        }
+    }
+}
