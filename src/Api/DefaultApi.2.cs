@@ -532,9 +532,8 @@ namespace WELRETEC.ClientAPI.Api
                     uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
                     uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/client/orders/{date}" : HttpClient.BaseAddress.AbsolutePath + "/client/orders/{date}";
-                    // The date is formatted with DateTime.ToString and then escaped for use in a
-                    // path segment, so separators such as "/" or ":" become percent escapes.
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    // The date is written as YYYY-MM-DD, as the API documents, whatever the culture.
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
 
                     // Parsing an empty string yields a collection whose ToString URL-encodes names
                     // and values and joins them with "&".

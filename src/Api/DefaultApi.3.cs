@@ -60,7 +60,7 @@ namespace WELRETEC.ClientAPI.Api
                     // matched in its escaped form "%7Bdate%7D". Matching "{date}" would find
                     // nothing. The date text is escaped separately so that its separators cannot
                     // split the path.
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
                     // Parsing an empty string yields a collection whose ToString URL-encodes names
                     // and values. With nothing added, the query stays empty.
                     System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(string.Empty);
@@ -227,7 +227,7 @@ namespace WELRETEC.ClientAPI.Api
                     // The same base-path rule applies as for the listing calls. Both placeholders
                     // are filled in below.
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/client/orders/{date}/{number}" : HttpClient.BaseAddress.AbsolutePath + "/client/orders/{date}/{number}";
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
                     // The number is escaped, so a value containing "/" or "?" stays one path
                     // segment and cannot change the route.
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bnumber%7D", Uri.EscapeDataString(number.ToString()));
@@ -354,7 +354,7 @@ namespace WELRETEC.ClientAPI.Api
                     uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
                     uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/client/orders/{date}/{number}" : HttpClient.BaseAddress.AbsolutePath + "/client/orders/{date}/{number}";
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
                     // The escaped number replaces its placeholder, so the number is matched
                     // literally.
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bnumber%7D", Uri.EscapeDataString(number.ToString()));
@@ -482,7 +482,7 @@ namespace WELRETEC.ClientAPI.Api
                     uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
                     uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/client/orders/{date}" : HttpClient.BaseAddress.AbsolutePath + "/client/orders/{date}";
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
                     System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(string.Empty);
 
                     // The warehouse is sent as a query value, not in the body.
@@ -629,7 +629,7 @@ namespace WELRETEC.ClientAPI.Api
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/client/orders/{date}/routed" : HttpClient.BaseAddress.AbsolutePath + "/client/orders/{date}/routed";
                     // Same escaped-placeholder rule as for the noroute listing. Routed and
                     // unrouted orders differ only in the last path segment.
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
                     System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(string.Empty);
 
                     // The paging values are written only when set. The server defaults apply

@@ -96,9 +96,8 @@ namespace WELRETEC.ClientAPI.Api
                     System.DateTime requestedAtLocalVar = DateTime.UtcNow;
                     using (HttpResponseMessage httpResponseMessageLocalVar = await this.HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
-                        // The body is read as a string even though the Accept header asks for a
-                        // binary spreadsheet. The response object receives this string, not a
-                        // stream.
+                        // The body is also read as a string, which buffers it; the response object
+                        // keeps its bytes for Ok.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
                         ClientOrdersFileGetApiResponse apiResponseLocalVar = new ClientOrdersFileGetApiResponse(LoggerFactory.CreateLogger<ClientOrdersFileGetApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/client/orders/file", requestedAtLocalVar, _jsonSerializerOptions);
@@ -218,8 +217,8 @@ namespace WELRETEC.ClientAPI.Api
                     // is; anything else is serialized to JSON with the shared serializer options.
                     // Per the parameter docs, an empty list asks for all of the client's notes.
                     if (requestBody.IsSet)
-                        httpRequestMessageLocalVar.Content = (requestBody.Value as System.IO.Stream) != null
-                        ? new StreamContent(requestBody.Value as System.IO.Stream)
+                        httpRequestMessageLocalVar.Content = (requestBody.Value as object as System.IO.Stream) != null
+                        ? new StreamContent(requestBody.Value as object as System.IO.Stream)
                         : new StringContent(JsonSerializer.Serialize(requestBody.Value, _jsonSerializerOptions));
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
@@ -352,7 +351,7 @@ namespace WELRETEC.ClientAPI.Api
                     // "/client/reports/{date}/delivery" is stored as
                     // "/client/reports/%7Bdate%7D/delivery", and matching "{date}" would find
                     // nothing.
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
                     // The warehouse query parameter is added only when set, so an omitted option
@@ -481,7 +480,7 @@ namespace WELRETEC.ClientAPI.Api
                     uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/") ? "/client/reports/{date}/routeslist" : HttpClient.BaseAddress.AbsolutePath + "/client/reports/{date}/routeslist";
                     // Same as the delivery report: the placeholder is matched as "%7Bdate%7D"
                     // because assigning Path has already escaped the braces.
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
                     // An omitted warehouse leaves the query string empty.

@@ -48,7 +48,7 @@ namespace WELRETEC.ClientAPI.Api
                     // The Path setter escapes the braces, so the placeholder is looked for in its
                     // escaped form "%7Bdate%7D". A plain "{date}" search would never match and the
                     // literal template would be sent.
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
 
                     // An empty parse gives a collection whose ToString yields a URL-encoded query.
                     // With no warehouse set the query stays empty.
@@ -184,7 +184,7 @@ namespace WELRETEC.ClientAPI.Api
                     // The same base-path rule as the other operations applies. Both placeholders
                     // are replaced below in their escaped form.
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress!.AbsolutePath == "/" ? "/client/routes/{date}/{courier}/append" : HttpClient.BaseAddress.AbsolutePath + "/client/routes/{date}/{courier}/append";
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
                     // The courier is escaped as data, so a slash or other reserved character in it
                     // stays inside one path segment.
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bcourier%7D", Uri.EscapeDataString(courier.ToString()));
@@ -320,7 +320,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     // Only the template suffix differs from the other courier operations.
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress!.AbsolutePath == "/" ? "/client/routes/{date}/{courier}/clean" : HttpClient.BaseAddress.AbsolutePath + "/client/routes/{date}/{courier}/clean";
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bcourier%7D", Uri.EscapeDataString(courier.ToString()));
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
@@ -432,7 +432,7 @@ namespace WELRETEC.ClientAPI.Api
                     uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
 
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress!.AbsolutePath == "/" ? "/client/routes/{date}/{courier}/count" : HttpClient.BaseAddress.AbsolutePath + "/client/routes/{date}/{courier}/count";
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bcourier%7D", Uri.EscapeDataString(courier.ToString()));
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
@@ -538,7 +538,7 @@ namespace WELRETEC.ClientAPI.Api
                     uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
 
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress!.AbsolutePath == "/" ? "/client/routes/{date}/couriers" : HttpClient.BaseAddress.AbsolutePath + "/client/routes/{date}/couriers";
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
                     if (warehouse.IsSet)

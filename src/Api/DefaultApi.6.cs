@@ -259,7 +259,7 @@ namespace WELRETEC.ClientAPI.Api
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/client/routes/{date}" : HttpClient.BaseAddress.AbsolutePath + "/client/routes/{date}";
                     // Again the escaped placeholder "%7Bdate%7D" must be matched, because
                     // UriBuilder escaped the braces when Path was set.
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(date.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bdate%7D", Uri.EscapeDataString(ClientUtils.ParameterToString(date, "yyyy-MM-dd")));
 
                     // query string
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
@@ -662,6 +662,66 @@ namespace WELRETEC.ClientAPI.Api
             catch
             {
                 return null;
+            }
+        }
+        /// <summary>
+        /// Delete supplier
+        /// </summary>
+        /// <exception cref="ApiException">Thrown when fails to make API call</exception>
+        /// <param name="supplierId"></param>
+        /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
+        /// <returns>Task of ApiResponse (void)</returns>
+        public async Task<IClientSuppliersSupplierIdDeleteApiResponse> ClientSuppliersSupplierIdDeleteAsync(int supplierId, CancellationToken cancellationToken = default)
+        {
+            UriBuilder uriBuilderLocalVar = new UriBuilder();
+            try
+            {
+                using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
+                {
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
+                    uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/client/suppliers/{supplierId}" : HttpClient.BaseAddress.AbsolutePath + "/client/suppliers/{supplierId}";
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BsupplierId%7D", Uri.EscapeDataString(supplierId.ToString()));
+                    List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
+
+                    TokenProvider<ApiKeyToken> apiKeyProviderLocalVar = ApiKeyProvider;
+
+                    ApiKeyToken apiKeyTokenAuthorization = await apiKeyProviderLocalVar.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
+                    apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
+
+                    httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
+
+                    string acceptLocalVar = ClientUtils.SelectHeaderAccept(new[] { "application/json" });
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
+
+                    httpRequestMessageLocalVar.Method = new HttpMethod("DELETE");
+
+                    DateTime requestedAtLocalVar = DateTime.UtcNow;
+
+                    using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
+                    {
+                        string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        DefaultApi.ClientSuppliersSupplierIdDeleteApiResponse apiResponseLocalVar = new DefaultApi.ClientSuppliersSupplierIdDeleteApiResponse(LoggerFactory.CreateLogger<DefaultApi.ClientSuppliersSupplierIdDeleteApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/client/suppliers/{supplierId}", requestedAtLocalVar, _jsonSerializerOptions);
+
+                        AfterClientSuppliersSupplierIdDeleteDefaultImplementation(apiResponseLocalVar, supplierId);
+
+                        Events.ExecuteOnClientSuppliersSupplierIdDelete(apiResponseLocalVar);
+
+                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                            tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
+
+                        return apiResponseLocalVar;
+                    }
+                }
+            }
+            catch(Exception exceptionLocalVar)
+            {
+                OnErrorClientSuppliersSupplierIdDeleteDefaultImplementation(exceptionLocalVar, "/client/suppliers/{supplierId}", uriBuilderLocalVar.Path, supplierId);
+                Events.ExecuteOnErrorClientSuppliersSupplierIdDelete(exceptionLocalVar);
+                throw;
             }
         }
     }

@@ -21,6 +21,37 @@ namespace WELRETEC.ClientAPI.Api {
         public partial class ClientCitiesGetApiResponse : WELRETEC.ClientAPI.Client.ApiResponse, IClientCitiesGetApiResponse
         {
             /// <summary>
+            /// The logger
+            /// </summary>
+            public Microsoft.Extensions.Logging.ILogger<DefaultApi.ClientCitiesGetApiResponse> Logger { get; }
+
+            /// <summary>
+            /// constructing
+            /// </summary>
+            public ClientCitiesGetApiResponse(Microsoft.Extensions.Logging.ILogger<DefaultApi.ClientCitiesGetApiResponse> logger, System.Net.Http.HttpRequestMessage httpRequestMessage, System.Net.Http.HttpResponseMessage httpResponseMessage, string rawContent, string path, System.DateTime requestedAt, JsonSerializerOptions jsonSerializerOptions) : base(httpRequestMessage, httpResponseMessage, rawContent, path, requestedAt, jsonSerializerOptions)
+            {
+                Logger = logger;
+            }
+
+            /// <summary>
+            /// Returns true if status code is OK (default)
+            /// </summary>
+            public bool IsOk => System.Net.HttpStatusCode.OK == StatusCode;
+
+            /// <summary>
+            /// Returns the data if status code is OK (default), else null.
+            /// </summary>
+            public WELRETEC.ClientAPI.Model.ClientCitiesGet200Response? Ok()
+            {
+                if (!IsOk)
+                {
+                    return default;
+                }
+
+                return System.Text.Json.JsonSerializer.Deserialize<WELRETEC.ClientAPI.Model.ClientCitiesGet200Response>(RawContent, _jsonSerializerOptions);
+            }
+
+            /// <summary>
             /// Returns true if the response can be converted to type OK
             /// </summary>
             public bool TryOk(out WELRETEC.ClientAPI.Model.ClientCitiesGet200Response result)
@@ -1195,11 +1226,17 @@ namespace WELRETEC.ClientAPI.Api {
 
             public ClientOrdersFileGetApiResponse(Microsoft.Extensions.Logging.ILogger<DefaultApi.ClientOrdersFileGetApiResponse> logger, System.Net.Http.HttpRequestMessage httpRequestMessage, System.Net.Http.HttpResponseMessage httpResponseMessage, string rawContent, string path, System.DateTime requestedAt, JsonSerializerOptions jsonSerializerOptions) : base(httpRequestMessage, httpResponseMessage, rawContent, path, requestedAt, jsonSerializerOptions)
             {
-                // The logger is the only state this class adds. Everything else is handed to the
-                // base constructor, which owns the request, response, body text, path, timestamp
-                // and serializer options.
+                // The logger and the body's bytes are the state this class adds. Everything else is
+                // handed to the base constructor. The body was buffered when it was read as text, so
+                // its bytes are still there to copy.
                 Logger = logger;
+                _contentBytes = httpResponseMessage.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
             }
+
+            /// <summary>
+            /// The bytes of the file, exactly as the server sent them.
+            /// </summary>
+            private readonly byte[] _contentBytes;
 
             /// <summary>
             /// Returns true if status code is OK (default)
@@ -1220,11 +1257,9 @@ namespace WELRETEC.ClientAPI.Api {
                     return default;
                 }
 
-                // The raw body text and the shared serializer options go straight to
-                // System.Text.Json. A null RawContent makes the string overload throw, and an
-                // empty or malformed body throws a JsonException. Both surface through TryOk as a
-                // logged false.
-                return System.Text.Json.JsonSerializer.Deserialize<System.IO.Stream>(RawContent, _jsonSerializerOptions);
+                // The file is binary, so it is handed back as a stream over the bytes the server
+                // sent, not parsed from the body text.
+                return new System.IO.MemoryStream(_contentBytes, false);
             }
 
             /// <summary>
@@ -1247,10 +1282,8 @@ namespace WELRETEC.ClientAPI.Api {
                     // exception caught here therefore came from reading a 200 body.
                     OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.OK);
                 }
-                // Two cases return false here: a non-200 status, where Ok returns null without
-                // reading the body, and a body that failed to deserialize and was logged. A body
-                // that is the JSON literal null also returns false, because the serializer yields
-                // null for it without throwing.
+                // False here means a non-200 status, where Ok returns null without reading the
+                // body.
                 return result != null;
             }
 

@@ -108,7 +108,15 @@ namespace WELRETEC.ClientAPI.Api
                 // Same rule as the other responses: a null logger makes the error path in TryOk
                 // throw instead of log.
                 Logger = logger;
+                // The body was buffered when it was read as text, so its bytes are still there to
+                // copy.
+                _contentBytes = httpResponseMessage.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
             }
+
+            /// <summary>
+            /// The bytes of the file, exactly as the server sent them.
+            /// </summary>
+            private readonly byte[] _contentBytes;
 
             /// <summary>
             /// returns true if a successful response is received.
@@ -117,12 +125,12 @@ namespace WELRETEC.ClientAPI.Api
             public bool IsOk => HttpStatusCode.OK == StatusCode;
 
             /// <summary>
-            /// Deserializes the Json response and gets the <see cref="System.IO.Stream" /> object.
+            /// Gets the file the server sent as a <see cref="System.IO.Stream" />.
             /// </summary>
             /// <returns><see cref="System.IO.Stream" /></returns>
             public System.IO.Stream Ok()
             {
-                return IsOk ? JsonSerializer.Deserialize<System.IO.Stream>(RawContent, _jsonSerializerOptions) : null;
+                return IsOk ? new System.IO.MemoryStream(_contentBytes, false) : null;
             }
 
             /// <summary>
@@ -178,7 +186,15 @@ namespace WELRETEC.ClientAPI.Api
                 // The logger must be non-null for a failed read to be logged rather than thrown
                 // out of TryOk.
                 Logger = logger;
+                // The body was buffered when it was read as text, so its bytes are still there to
+                // copy.
+                _contentBytes = httpResponseMessage.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
             }
+
+            /// <summary>
+            /// The bytes of the file, exactly as the server sent them.
+            /// </summary>
+            private readonly byte[] _contentBytes;
 
             /// <summary>
             /// returns true if a successful response is received.
@@ -187,12 +203,12 @@ namespace WELRETEC.ClientAPI.Api
             public bool IsOk => HttpStatusCode.OK == StatusCode;
 
             /// <summary>
-            /// Deserializes the Json response and gets the <see cref="System.IO.Stream" /> object.
+            /// Gets the file the server sent as a <see cref="System.IO.Stream" />.
             /// </summary>
             /// <returns><see cref="System.IO.Stream" /></returns>
             public System.IO.Stream Ok()
             {
-                return IsOk ? JsonSerializer.Deserialize<System.IO.Stream>(RawContent, _jsonSerializerOptions) : null;
+                return IsOk ? new System.IO.MemoryStream(_contentBytes, false) : null;
             }
 
             /// <summary>

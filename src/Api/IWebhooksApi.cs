@@ -18,7 +18,7 @@ namespace WELRETEC.ClientAPI.Api
         /// <param name="webhooksDeliveryPostRequest"></param>
         /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
         /// <returns>Task containing <see cref="IWebhooksDeliveryPostApiResponse"/></returns>
-        Task<IWebhooksDeliveryPostApiResponse?> WebhooksDeliveryPostOrDefaultAsync(WebhooksDeliveryPostRequest webhooksDeliveryPostRequest, CancellationToken cancellationToken = default);
+        Task<IWebhooksDeliveryPostApiResponse?> WebhooksDeliveryPostOrDefaultAsync(DeliveryCallback webhooksDeliveryPostRequest, CancellationToken cancellationToken = default);
 
         /// <summary>
         /// A webhook для отправки статуса заказа (каждый раз новый статус)
@@ -27,7 +27,7 @@ namespace WELRETEC.ClientAPI.Api
         /// <param name="webhooksDeliveryPostRequest"></param>
         /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
         /// <returns>Task containing <see cref="IWebhooksDeliveryPostApiResponse"/></returns>
-        Task<IWebhooksDeliveryPostApiResponse?> WebhooksDeliveryPostAsync(WebhooksDeliveryPostRequest webhooksDeliveryPostRequest, CancellationToken cancellationToken = default);
+        Task<IWebhooksDeliveryPostApiResponse?> WebhooksDeliveryPostAsync(DeliveryCallback webhooksDeliveryPostRequest, CancellationToken cancellationToken = default);
     }
 
     /// <summary>

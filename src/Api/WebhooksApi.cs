@@ -111,7 +111,7 @@ namespace WELRETEC.ClientAPI.Api
         /// </summary>
         /// <param name="webhooksDeliveryPostRequest"></param>
         /// <returns></returns>
-        private void ValidateWebhooksDeliveryPost(WebhooksDeliveryPostRequest webhooksDeliveryPostRequest)
+        private void ValidateWebhooksDeliveryPost(DeliveryCallback webhooksDeliveryPostRequest)
         {
             // A null request is the only input rejected before sending; the error goes through the
             // catch below, so it is logged and the error event fires.
@@ -124,7 +124,7 @@ namespace WELRETEC.ClientAPI.Api
         /// </summary>
         /// <param name="apiResponseLocalVar"></param>
         /// <param name="webhooksDeliveryPostRequest"></param>
-        private void AfterWebhooksDeliveryPostDefaultImplementation(IWebhooksDeliveryPostApiResponse apiResponseLocalVar, WebhooksDeliveryPostRequest webhooksDeliveryPostRequest)
+        private void AfterWebhooksDeliveryPostDefaultImplementation(IWebhooksDeliveryPostApiResponse apiResponseLocalVar, DeliveryCallback webhooksDeliveryPostRequest)
         {
             // The first value is the elapsed seconds between RequestedAt and DownloadedAt.
             Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
@@ -137,7 +137,7 @@ namespace WELRETEC.ClientAPI.Api
         /// <param name="pathFormatLocalVar"></param>
         /// <param name="pathLocalVar"></param>
         /// <param name="webhooksDeliveryPostRequest"></param>
-        private void OnErrorWebhooksDeliveryPostDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, WebhooksDeliveryPostRequest webhooksDeliveryPostRequest)
+        private void OnErrorWebhooksDeliveryPostDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, DeliveryCallback webhooksDeliveryPostRequest)
         {
             Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
         }
@@ -149,7 +149,7 @@ namespace WELRETEC.ClientAPI.Api
         /// <param name="webhooksDeliveryPostRequest"></param>
         /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
         /// <returns>A Task containing <see cref="IWebhooksDeliveryPostApiResponse"/></returns>
-        public async Task<IWebhooksDeliveryPostApiResponse?> WebhooksDeliveryPostOrDefaultAsync(WebhooksDeliveryPostRequest webhooksDeliveryPostRequest, CancellationToken cancellationToken = default)
+        public async Task<IWebhooksDeliveryPostApiResponse?> WebhooksDeliveryPostOrDefaultAsync(DeliveryCallback webhooksDeliveryPostRequest, CancellationToken cancellationToken = default)
         {
             // Every exception becomes a null result here, including cancellation. The inner call
             // has already logged it and raised the error event.
@@ -170,7 +170,7 @@ namespace WELRETEC.ClientAPI.Api
         /// <param name="webhooksDeliveryPostRequest"></param>
         /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
         /// <returns>A Task containing <see cref="IWebhooksDeliveryPostApiResponse"/></returns>
-        public async Task<IWebhooksDeliveryPostApiResponse?> WebhooksDeliveryPostAsync(WebhooksDeliveryPostRequest webhooksDeliveryPostRequest, CancellationToken cancellationToken = default)
+        public async Task<IWebhooksDeliveryPostApiResponse?> WebhooksDeliveryPostAsync(DeliveryCallback webhooksDeliveryPostRequest, CancellationToken cancellationToken = default)
         {
 			// The builder is created outside the try so the catch can read its Path. If failure
 			// happens before the path is set, Path is still the builder's default.
@@ -194,7 +194,7 @@ namespace WELRETEC.ClientAPI.Api
 			        
                     // A request that is itself a Stream is sent as raw bytes; anything else is
                     // serialized to JSON with the shared options.
-                    httpRequestMessageLocalVar.Content = (webhooksDeliveryPostRequest is Stream stream)
+                    httpRequestMessageLocalVar.Content = ((webhooksDeliveryPostRequest as object) is Stream stream)
                         ? new StreamContent(stream)
                         : new StringContent(JsonSerializer.Serialize(webhooksDeliveryPostRequest, _jsonSerializerOptions));
 

@@ -1,4 +1,8 @@
+using System;
+using System.Net.Http;
 using System.Text.Json;
+using Microsoft.Extensions.DependencyInjection;
+using WELRETEC.ClientAPI.Api;
 using WELRETEC.ClientAPI.Model;
 
 namespace WELRETEC.ClientAPI.Client
@@ -8,6 +12,28 @@ namespace WELRETEC.ClientAPI.Client
     /// </summary>
     public static class HostConfiguration
     {
+        /// <summary>
+        /// Registers <see cref="DefaultApi"/> and <see cref="WebhooksApi"/> with their HttpClient on the base address, the caller's
+        /// API key, the JSON options, the events and logging. The HttpClient builders can be configured further, a handler added, say.
+        /// Base address without a trailing slash: "https://host" or "https://host/api".
+        /// </summary>
+        public static IServiceCollection AddApi(this IServiceCollection services, Uri baseAddress, string apiKey, Action<IHttpClientBuilder>? configureClient = null)
+        {
+            services.AddLogging();
+            services.AddSingleton(new JsonSerializerOptionsProvider(CreateJsonSerializerOptions()));
+            // One token for every Api instance, so a 429 on one call holds back the next ones.
+            services.AddSingleton(new TokenProvider<ApiKeyToken>(new ApiKeyToken(apiKey)));
+            services.AddSingleton<DefaultApiEvents>();
+            services.AddSingleton<WebhooksApiEvents>();
+
+            Action<HttpClient> setBaseAddress = httpClient => httpClient.BaseAddress = baseAddress;
+            IHttpClientBuilder defaultApiBuilder = services.AddHttpClient<DefaultApi>(setBaseAddress);
+            IHttpClientBuilder webhooksApiBuilder = services.AddHttpClient<WebhooksApi>(setBaseAddress);
+            configureClient?.Invoke(defaultApiBuilder);
+            configureClient?.Invoke(webhooksApiBuilder);
+            return services;
+        }
+
         /// <summary>
         /// The JSON options every request and response is written and read with, with every model converter registered.
         /// </summary>
