@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
+using Microsoft.Extensions.DependencyInjection;
+using WELRETEC.ClientAPI.Api;
 using WELRETEC.ClientAPI.Client;
 using WELRETEC.ClientAPI.Model;
 using Xunit;
@@ -318,7 +320,7 @@ namespace WELRETEC.ClientAPI.Tests
         public void WarehousesListWithTheKeyGiven()
         {
             var h = new Harness("{\"success\":true,\"result\":[{\"id\":9,\"name\":\"W1\"}]}");
-            var response = h.Api.ClientWarehousesGet("other-key");
+            var response = h.Provider.GetRequiredService<IDefaultApi>().ClientWarehousesGet("other-key");
             h.AssertSent("GET", "/client/warehouses", key: "other-key");
             Assert.Equal("W1", response.Ok().Result[0].Name);
         }

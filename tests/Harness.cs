@@ -25,17 +25,18 @@ namespace WELRETEC.ClientAPI.Tests
         public readonly List<Sent> Requests = new List<Sent>();
         public HttpStatusCode Status = HttpStatusCode.OK;
         public byte[] Body;
+        public readonly ServiceProvider Provider;
         public readonly DefaultApi Api;
         public readonly WebhooksApi Webhooks;
 
         public Harness(string body = "{\"success\":true}")
         {
             Body = Encoding.UTF8.GetBytes(body);
-            ServiceProvider provider = new ServiceCollection()
+            Provider = new ServiceCollection()
                 .AddApi(new Uri("http://localhost"), Key, builder => builder.ConfigurePrimaryHttpMessageHandler(() => this))
                 .BuildServiceProvider();
-            Api = provider.GetRequiredService<DefaultApi>();
-            Webhooks = provider.GetRequiredService<WebhooksApi>();
+            Api = Provider.GetRequiredService<DefaultApi>();
+            Webhooks = Provider.GetRequiredService<WebhooksApi>();
         }
 
         public Sent Last => Requests.Single();

@@ -13,7 +13,7 @@ namespace WELRETEC.ClientAPI.Client
     public static class HostConfiguration
     {
         /// <summary>
-        /// Registers <see cref="DefaultApi"/> and <see cref="WebhooksApi"/> with their HttpClient on the base address, the caller's
+        /// Registers <see cref="DefaultApi"/> and <see cref="WebhooksApi"/>, also as their interfaces, with their HttpClient on the base address, the caller's
         /// API key, the JSON options, the events and logging. The HttpClient builders can be configured further, a handler added, say.
         /// Base address without a trailing slash: "https://host" or "https://host/api".
         /// </summary>
@@ -31,6 +31,8 @@ namespace WELRETEC.ClientAPI.Client
             IHttpClientBuilder webhooksApiBuilder = services.AddHttpClient<WebhooksApi>(setBaseAddress);
             configureClient?.Invoke(defaultApiBuilder);
             configureClient?.Invoke(webhooksApiBuilder);
+            services.AddTransient<IDefaultApi>(provider => provider.GetRequiredService<DefaultApi>());
+            services.AddTransient<IWebhooksApi>(provider => provider.GetRequiredService<WebhooksApi>());
             return services;
         }
 
