@@ -6,7 +6,6 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text.Json;
-using System.Threading;
 using Microsoft.Extensions.Logging;
 using WELRETEC.ClientAPI.Client;
 using WELRETEC.ClientAPI.Model;
@@ -19,9 +18,9 @@ namespace WELRETEC.ClientAPI.Api
     public sealed partial class DefaultApi : IDefaultApi
     {
         /// <summary>
-        /// The tokens of the keys that the synchronous calls are given, one a key, so that a 429 pauses that key for later calls.
+        /// The token providers of the keys that the synchronous calls are given, one a key, so that a 429 pauses that key for later calls.
         /// </summary>
-        private static readonly ConcurrentDictionary<string, ApiKeyToken> _apiKeyTokens = new ConcurrentDictionary<string, ApiKeyToken>();
+        private static readonly ConcurrentDictionary<string, TokenProvider<ApiKeyToken>> _apiKeyProviders = new ConcurrentDictionary<string, TokenProvider<ApiKeyToken>>();
 
         private void ValidateClientWarehousesGet(string apiKey)
         {
@@ -59,9 +58,8 @@ namespace WELRETEC.ClientAPI.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    // The key given for this call is sent; its token is shared by every call given the same key, and waits out a pause.
-                    ApiKeyToken apiKeyTokenLocalVar = _apiKeyTokens.GetOrAdd(apiKey, keyLocalVar => new ApiKeyToken(keyLocalVar));
-                    apiKeyTokenLocalVar.WaitForPauseAsync(CancellationToken.None).GetAwaiter().GetResult();
+                    // The key given for this call is sent; its provider is shared by every call given the same key, and waits out a pause.
+                    ApiKeyToken apiKeyTokenLocalVar = _apiKeyProviders.GetOrAdd(apiKey, keyLocalVar => new TokenProvider<ApiKeyToken>(new ApiKeyToken(keyLocalVar))).GetAsync("Authorization").AsTask().GetAwaiter().GetResult();
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -217,9 +215,8 @@ namespace WELRETEC.ClientAPI.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    // The key given for this call is sent; its token is shared by every call given the same key, and waits out a pause.
-                    ApiKeyToken apiKeyTokenLocalVar = _apiKeyTokens.GetOrAdd(apiKey, keyLocalVar => new ApiKeyToken(keyLocalVar));
-                    apiKeyTokenLocalVar.WaitForPauseAsync(CancellationToken.None).GetAwaiter().GetResult();
+                    // The key given for this call is sent; its provider is shared by every call given the same key, and waits out a pause.
+                    ApiKeyToken apiKeyTokenLocalVar = _apiKeyProviders.GetOrAdd(apiKey, keyLocalVar => new TokenProvider<ApiKeyToken>(new ApiKeyToken(keyLocalVar))).GetAsync("Authorization").AsTask().GetAwaiter().GetResult();
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -302,9 +299,8 @@ namespace WELRETEC.ClientAPI.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    // The key given for this call is sent; its token is shared by every call given the same key, and waits out a pause.
-                    ApiKeyToken apiKeyTokenLocalVar = _apiKeyTokens.GetOrAdd(apiKey, keyLocalVar => new ApiKeyToken(keyLocalVar));
-                    apiKeyTokenLocalVar.WaitForPauseAsync(CancellationToken.None).GetAwaiter().GetResult();
+                    // The key given for this call is sent; its provider is shared by every call given the same key, and waits out a pause.
+                    ApiKeyToken apiKeyTokenLocalVar = _apiKeyProviders.GetOrAdd(apiKey, keyLocalVar => new TokenProvider<ApiKeyToken>(new ApiKeyToken(keyLocalVar))).GetAsync("Authorization").AsTask().GetAwaiter().GetResult();
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -383,9 +379,8 @@ namespace WELRETEC.ClientAPI.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    // The key given for this call is sent; its token is shared by every call given the same key, and waits out a pause.
-                    ApiKeyToken apiKeyTokenLocalVar = _apiKeyTokens.GetOrAdd(apiKey, keyLocalVar => new ApiKeyToken(keyLocalVar));
-                    apiKeyTokenLocalVar.WaitForPauseAsync(CancellationToken.None).GetAwaiter().GetResult();
+                    // The key given for this call is sent; its provider is shared by every call given the same key, and waits out a pause.
+                    ApiKeyToken apiKeyTokenLocalVar = _apiKeyProviders.GetOrAdd(apiKey, keyLocalVar => new TokenProvider<ApiKeyToken>(new ApiKeyToken(keyLocalVar))).GetAsync("Authorization").AsTask().GetAwaiter().GetResult();
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
