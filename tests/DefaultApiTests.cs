@@ -214,6 +214,11 @@ namespace WELRETEC.ClientAPI.Tests
             var response = await h.Api.ClientRoutesByIdRouteIdGetOrDefaultAsync(3);
             h.AssertSent("GET", "/client/routes/byId/3");
             Assert.Equal(42, response.Ok().Result.VarRoute[0].Point.OrderId);
+
+            // A route read without a state, whose point has no pointType, is written back without them.
+            const string unset = "{\"courier\":{\"id\":7},\"route\":[{\"point\":{\"orderId\":42}}]}";
+            var read = await new Harness("{\"success\":true,\"result\":" + unset + "}").Api.ClientRoutesByIdRouteIdGetAsync(3);
+            Assert.Equal(unset, System.Text.Json.JsonSerializer.Serialize(read.Ok().Result, h.Provider.GetRequiredService<JsonSerializerOptionsProvider>().Options));
         }
 
         [Fact]

@@ -265,7 +265,7 @@ namespace WELRETEC.ClientAPI.Model {
             if (courier.WorkEndTimeOption.IsSet)
                 writer.WriteString("workEndTime", courier.WorkEndTime);
 
-            // Transport is skipped when set to null, unlike the other fields, which throw.
+            // Transport and trackingPrecision are skipped when set to null, unlike the other fields, which throw.
             if (courier.TransportOption.IsSet && courier.Transport != null)
             {
                 string? transportRawValue = Courier.TransportEnumToJsonValue(courier.TransportOption.Value!.Value);
@@ -309,7 +309,7 @@ namespace WELRETEC.ClientAPI.Model {
                 writer.WritePropertyName("end");
                 JsonSerializer.Serialize(writer, courier.End, jsonSerializerOptions);
             }
-            if (courier.TrackingPrecisionOption.IsSet)
+            if (courier.TrackingPrecisionOption.IsSet && courier.TrackingPrecision != null)
             {
                 string? trackingPrecisionRawValue = Courier.TrackingPrecisionEnumToJsonValue(courier.TrackingPrecisionOption.Value!.Value);
                 writer.WriteString("trackingPrecision", trackingPrecisionRawValue);

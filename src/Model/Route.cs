@@ -341,8 +341,11 @@ namespace WELRETEC.ClientAPI.Model {
             if (route.OrdersCountOption.IsSet)
                 writer.WriteNumber("ordersCount", route.OrdersCountOption.Value.Value);
 
-            var stateRawValue = Route.StateEnumToJsonValue(route.StateOption.Value.Value);
-            writer.WriteString("state", stateRawValue);
+            if (route.StateOption.IsSet && route.State != null)
+            {
+                var stateRawValue = Route.StateEnumToJsonValue(route.StateOption.Value.Value);
+                writer.WriteString("state", stateRawValue);
+            }
 
             if (route.WarehouseOption.IsSet)
             {

@@ -340,8 +340,11 @@ namespace WELRETEC.ClientAPI.Model
             if (routePoint.PointOption.IsSet && routePoint.Point == null)
                 throw new ArgumentNullException(nameof(routePoint.Point), "Property is required for class RoutePoint.");
 
-            var pointTypeRawValue = RoutePoint.PointTypeEnumToJsonValue(routePoint.PointTypeOption.Value.Value);
-            writer.WriteString("pointType", pointTypeRawValue);
+            if (routePoint.PointTypeOption.IsSet && routePoint.PointType != null)
+            {
+                var pointTypeRawValue = RoutePoint.PointTypeEnumToJsonValue(routePoint.PointTypeOption.Value.Value);
+                writer.WriteString("pointType", pointTypeRawValue);
+            }
 
             // Unset options produce no key. A point with nothing set other than pointType
             // serializes to just {"pointType": ...}.

@@ -237,6 +237,9 @@ namespace WELRETEC.ClientAPI.Model
             if (routePointData.CoordinateOption.IsSet && routePointData.Coordinate == null)
                 throw new ArgumentNullException(nameof(routePointData.Coordinate), "Property is required for class RoutePointData.");
 
+            if (routePointData.OrderIdOption.IsSet && routePointData.OrderId == null)
+                throw new ArgumentNullException(nameof(routePointData.OrderId), "Property is required for class RoutePointData.");
+
             // Only fields whose option is set are emitted. An object with no fields set serializes
             // as {}.
             if (routePointData.IdOption.IsSet)
