@@ -134,7 +134,7 @@ namespace WELRETEC.ClientAPI.Api
             }
 
             /// <summary>
-            /// Tries to deserialize the Json response and gets the <see cref="System.IO.Stream" /> object, returns a value that indicates whether the deserialization was successful.
+            /// Tries to get the file the server sent as a <see cref="System.IO.Stream" />, returns a value that indicates whether that was successful.
             /// </summary>
             public bool TryOk(out System.IO.Stream result)
             {
@@ -212,7 +212,7 @@ namespace WELRETEC.ClientAPI.Api
             }
 
             /// <summary>
-            /// Tries to deserialize the Json response and gets the <see cref="System.IO.Stream" /> object, returns a value that indicates whether the deserialization was successful.
+            /// Tries to get the file the server sent as a <see cref="System.IO.Stream" />, returns a value that indicates whether that was successful.
             /// </summary>
             public bool TryOk(out System.IO.Stream result)
             {
