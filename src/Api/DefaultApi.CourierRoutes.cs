@@ -66,7 +66,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     // The key is fetched per request and kept in the list, so a 429 can start the
                     // rate limit on exactly the tokens this request used.
-                    ApiKeyToken apiKeyTokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -100,7 +100,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // A 429 is not thrown. Every token used starts its rate limit, and the
                         // response is still returned so the caller can inspect it.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -214,7 +214,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     System.Collections.Generic.List<WELRETEC.ClientAPI.Client.TokenBase> tokenBaseLocalVars = new System.Collections.Generic.List<WELRETEC.ClientAPI.Client.TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -248,7 +248,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // This is the same 429 handling as the other operations. The rate limit is
                         // started on the tokens and the response is returned, not thrown.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -333,7 +333,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     System.Collections.Generic.List<WELRETEC.ClientAPI.Client.TokenBase> tokenBaseLocalVars = new System.Collections.Generic.List<WELRETEC.ClientAPI.Client.TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -360,7 +360,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // Rate limiting starts only on an exact 429. Other error statuses return
                         // with no token change.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -445,7 +445,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     System.Collections.Generic.List<WELRETEC.ClientAPI.Client.TokenBase> tokenBaseLocalVars = new System.Collections.Generic.List<WELRETEC.ClientAPI.Client.TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -470,7 +470,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientRoutesDateCourierCountPost(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -550,7 +550,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     System.Collections.Generic.List<WELRETEC.ClientAPI.Client.TokenBase> tokenBaseLocalVars = new System.Collections.Generic.List<WELRETEC.ClientAPI.Client.TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -577,7 +577,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientRoutesDateCouriersGet(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

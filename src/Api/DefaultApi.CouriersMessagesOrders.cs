@@ -93,7 +93,7 @@ namespace WELRETEC.ClientAPI.Api
                         // A 429 reply is not thrown. Every token used for this call is put into
                         // its rate-limit state and the response is still returned, so the caller
                         // sees the status code.
-                        if (apiResponseLocalVar.StatusCode == ((HttpStatusCode) 429))
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 #pragma warning restore CS0618
@@ -221,7 +221,7 @@ namespace WELRETEC.ClientAPI.Api
                         AfterClientCouriersPostDefaultImplementation(apiResponseLocalVar, courier);
                         Events.ExecuteOnClientCouriersPost(apiResponseLocalVar);
 #pragma warning disable CS0618
-                        if (apiResponseLocalVar.StatusCode == ((HttpStatusCode) 429))
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 #pragma warning restore CS0618
@@ -335,7 +335,7 @@ namespace WELRETEC.ClientAPI.Api
 #pragma warning disable CS0618
                         // A 429 reply puts the key used for this call into its rate-limit state,
                         // the same as for the other endpoints.
-                        if (apiResponseLocalVar.StatusCode == ((HttpStatusCode) 429))
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 #pragma warning restore CS0618
@@ -445,7 +445,7 @@ namespace WELRETEC.ClientAPI.Api
                         AfterClientOrdersByIdIdGetDefaultImplementation(apiResponseLocalVar, id);
                         Events.ExecuteOnClientOrdersByIdIdGet(apiResponseLocalVar);
 #pragma warning disable CS0618
-                        if (apiResponseLocalVar.StatusCode == ((HttpStatusCode) 429))
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 #pragma warning restore CS0618
@@ -577,7 +577,7 @@ namespace WELRETEC.ClientAPI.Api
 #pragma warning disable CS0618
                         // A 429 reply here also marks the key as rate-limited before the page of
                         // orders is handed back.
-                        if (apiResponseLocalVar.StatusCode == ((HttpStatusCode) 429))
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 #pragma warning restore CS0618

@@ -79,7 +79,7 @@ namespace WELRETEC.ClientAPI.Api
                     // The provider is looked up by the "Authorization" key, and the result is cast
                     // to ApiKeyToken. A provider returning another token type makes the cast
                     // throw, which lands in the catch below.
-                    ApiKeyToken apiKeyTokenLocalVar = (ApiKeyToken)await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -111,7 +111,7 @@ namespace WELRETEC.ClientAPI.Api
                         // A 429 response still comes back to the caller as a normal response.
                         // Before that, every token used for this request is put into rate
                         // limiting, so later calls sharing the token are throttled.
-                        if (((int)httpResponseMessageLocalVar.StatusCode) == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -224,7 +224,7 @@ namespace WELRETEC.ClientAPI.Api
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
 
-                    ApiKeyToken apiKeyTokenLocalVar = (ApiKeyToken)await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -253,7 +253,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientOrdersZonesPost(apiResponseLocalVar);
 
-                        if (((int)httpResponseMessageLocalVar.StatusCode) == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -364,7 +364,7 @@ namespace WELRETEC.ClientAPI.Api
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
 
-                    ApiKeyToken apiKeyTokenLocalVar = (ApiKeyToken)await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -387,7 +387,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientReportsDateDeliveryGet(apiResponseLocalVar);
 
-                        if (((int)httpResponseMessageLocalVar.StatusCode) == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -492,7 +492,7 @@ namespace WELRETEC.ClientAPI.Api
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
 
-                    ApiKeyToken apiKeyTokenLocalVar = (ApiKeyToken)await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -515,7 +515,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientReportsDateRouteslistGet(apiResponseLocalVar);
 
-                        if (((int)httpResponseMessageLocalVar.StatusCode) == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -600,7 +600,7 @@ namespace WELRETEC.ClientAPI.Api
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
 
-                    ApiKeyToken apiKeyTokenLocalVar = (ApiKeyToken)await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar);
                     apiKeyTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
@@ -625,7 +625,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // Same 429 handling as the other calls: the response is returned, and its
                         // token starts rate limiting.
-                        if (((int)httpResponseMessageLocalVar.StatusCode) == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 

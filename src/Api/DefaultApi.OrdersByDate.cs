@@ -84,7 +84,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     // The key is fetched on every call under the "Authorization" name. Awaiting
                     // the provider may wait, and honours the cancellation token.
-                    ApiKeyToken apiKeyLocalVar = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyLocalVar);
 
                     // The key is written into the request headers before the request is sent. Each
@@ -126,7 +126,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // A 429 is still returned to the caller, not thrown. Back-off only changes
                         // what later requests using the same token do.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -234,7 +234,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyLocalVar = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyLocalVar);
 
                     apiKeyLocalVar.UseInHeader(httpRequestMessageLocalVar);
@@ -263,7 +263,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // Back-off is triggered after the events have run. Handlers see the 429
                         // response before the token is marked.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -361,7 +361,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyLocalVar = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyLocalVar);
 
                     apiKeyLocalVar.UseInHeader(httpRequestMessageLocalVar);
@@ -387,7 +387,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientOrdersDateNumberGet(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -499,7 +499,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyLocalVar = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyLocalVar);
 
                     apiKeyLocalVar.UseInHeader(httpRequestMessageLocalVar);
@@ -533,7 +533,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientOrdersDatePost(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -645,7 +645,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyLocalVar = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyLocalVar);
 
                     apiKeyLocalVar.UseInHeader(httpRequestMessageLocalVar);
@@ -673,7 +673,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // Status 429 is compared by number because HttpStatusCode on .NET Standard
                         // 2.0 has no named member for it.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();

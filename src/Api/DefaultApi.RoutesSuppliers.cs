@@ -168,7 +168,7 @@ namespace WELRETEC.ClientAPI.Api
                         // Status 429 has no named HttpStatusCode member in .NET Standard 2.0,
                         // hence the cast. The response is still returned to the caller after the
                         // tokens begin their rate-limit period.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
 
                         return apiResponseLocalVar;
@@ -307,7 +307,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // A 429 puts every token used here into rate-limit mode, which affects
                         // later requests that share the same provider.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
 
                         return apiResponseLocalVar;
@@ -404,7 +404,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientSuppliersCityIdGet(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
 
                         return apiResponseLocalVar;
@@ -497,7 +497,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientSuppliersGet(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
 
                         return apiResponseLocalVar;
@@ -619,7 +619,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // The created supplier response is returned even on 429, after rate
                         // limiting has begun for the tokens used.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
 
                         return apiResponseLocalVar;
@@ -710,7 +710,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientSuppliersSupplierIdDelete(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
 
                         return apiResponseLocalVar;

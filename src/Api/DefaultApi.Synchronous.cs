@@ -85,7 +85,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientWarehousesGet(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
 
                         return apiResponseLocalVar;
@@ -156,7 +156,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientWarehousesIdDelete(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
 
                         return apiResponseLocalVar;
@@ -246,7 +246,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientWarehousesPost(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
 
                         return apiResponseLocalVar;
@@ -326,7 +326,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientZonesBySupplierIdSupplierIdGet(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
 
                         return apiResponseLocalVar;
@@ -406,7 +406,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         Events.ExecuteOnClientZonesCityIdGet(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
 
                         return apiResponseLocalVar;

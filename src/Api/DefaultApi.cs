@@ -187,7 +187,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // A 429 still returns the response normally. The only side effect is the
                         // pause on each token used for this request.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
 
                             foreach (var token in tokenLocalVars)
@@ -317,7 +317,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // A 429 pauses the key for all later requests that use it, not only for
                         // this endpoint.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
 
                             foreach (var token in tokenLocalVars)
@@ -473,7 +473,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // As in the other calls, the 429 check comes after the handlers and does
                         // not turn the reply into an exception.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
 
                             foreach (var token in tokenLocalVars)
@@ -583,7 +583,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // The couriers list shares the same key, so a 429 here also pauses the
                         // other calls.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
 
                             foreach (var token in tokenLocalVars)
@@ -702,7 +702,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // The delete has already been sent when a 429 arrives. The pause only
                         // affects requests made after it.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
 
                             foreach (var token in tokenLocalVars)

@@ -244,7 +244,7 @@ namespace WELRETEC.ClientAPI.Api
 
                         // On 429 the tokens are paused after logging and events. The response is
                         // still returned, not thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 
