@@ -58,9 +58,9 @@ namespace WELRETEC.ClientAPI.Tests
         [Fact]
         public async Task TooManyRequestsHoldsTheKeyBackForTheNextCall()
         {
-            var h = new Harness { Status = (HttpStatusCode)429 };
+            var h = new Harness { Status = HttpStatusCode.TooManyRequests };
             var first = await h.Api.ClientCouriersGetAsync();
-            Assert.Equal(429, (int)first.StatusCode);
+            Assert.Equal(HttpStatusCode.TooManyRequests, first.StatusCode);
 
             h.Status = HttpStatusCode.OK;
             var watch = Stopwatch.StartNew();
