@@ -108,7 +108,7 @@ namespace WELRETEC.ClientAPI.Api
                     // as-is; anything else is JSON-serialised with the client's options.
                     if (requestBody.IsSet)
                         httpRequestMessageLocalVar.Content = (requestBody.Value as object) is Stream stream
-                            ? (HttpContent)new StreamContent(stream)
+                            ? new StreamContent(stream)
                             : new StringContent(JsonSerializer.Serialize(requestBody.Value, _jsonSerializerOptions));
 
                     // Every token used for this request is collected so that all of them can be
@@ -576,7 +576,7 @@ namespace WELRETEC.ClientAPI.Api
                     // serialised as JSON.
                     if (supplier.IsSet)
                         httpRequestMessageLocalVar.Content = (supplier.Value as object) is Stream stream
-                            ? (HttpContent)new StreamContent(stream)
+                            ? new StreamContent(stream)
                             : new StringContent(JsonSerializer.Serialize(supplier.Value, _jsonSerializerOptions));
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();

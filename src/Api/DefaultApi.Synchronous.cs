@@ -210,7 +210,7 @@ namespace WELRETEC.ClientAPI.Api
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/client/warehouses" : HttpClient.BaseAddress.AbsolutePath + "/client/warehouses";
 
                     httpRequestMessageLocalVar.Content = (clientWarehousesPostRequest as object) is Stream stream
-                        ? (HttpContent)new StreamContent(stream)
+                        ? new StreamContent(stream)
                         : new StringContent(JsonSerializer.Serialize(clientWarehousesPostRequest, _jsonSerializerOptions));
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
