@@ -115,11 +115,9 @@ namespace WELRETEC.ClientAPI.Api
                     // put into rate-limit mode if the server answers 429.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    TokenProvider<ApiKeyToken> apiKeyProviderLocalVar = ApiKeyProvider;
-
                     // The key is fetched per request from the provider, which may wait or fail
                     // under cancellation. That is why this happens inside the try block.
-                    ApiKeyToken apiKeyTokenAuthorization = await apiKeyProviderLocalVar.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
 
@@ -275,9 +273,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    TokenProvider<ApiKeyToken> apiKeyProviderLocalVar = ApiKeyProvider;
-
-                    ApiKeyToken apiKeyTokenAuthorization = await apiKeyProviderLocalVar.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
 
@@ -374,9 +370,7 @@ namespace WELRETEC.ClientAPI.Api
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BcityId%7D", Uri.EscapeDataString(cityId.ToString()));
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    TokenProvider<ApiKeyToken> apiKeyProviderLocalVar = ApiKeyProvider;
-
-                    ApiKeyToken apiKeyTokenAuthorization = await apiKeyProviderLocalVar.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
 
@@ -467,9 +461,7 @@ namespace WELRETEC.ClientAPI.Api
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/client/suppliers" : HttpClient.BaseAddress.AbsolutePath + "/client/suppliers";
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    TokenProvider<ApiKeyToken> apiKeyProviderLocalVar = ApiKeyProvider;
-
-                    ApiKeyToken apiKeyTokenAuthorization = await apiKeyProviderLocalVar.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
 
@@ -581,9 +573,7 @@ namespace WELRETEC.ClientAPI.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    TokenProvider<ApiKeyToken> apiKeyProviderLocalVar = ApiKeyProvider;
-
-                    ApiKeyToken apiKeyTokenAuthorization = await apiKeyProviderLocalVar.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
 
@@ -685,9 +675,7 @@ namespace WELRETEC.ClientAPI.Api
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BsupplierId%7D", Uri.EscapeDataString(supplierId.ToString()));
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    TokenProvider<ApiKeyToken> apiKeyProviderLocalVar = ApiKeyProvider;
-
-                    ApiKeyToken apiKeyTokenAuthorization = await apiKeyProviderLocalVar.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
 
