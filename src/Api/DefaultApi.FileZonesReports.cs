@@ -217,8 +217,8 @@ namespace WELRETEC.ClientAPI.Api
                     // is; anything else is serialized to JSON with the shared serializer options.
                     // Per the parameter docs, an empty list asks for all of the client's notes.
                     if (requestBody.IsSet)
-                        httpRequestMessageLocalVar.Content = (requestBody.Value as object as System.IO.Stream) != null
-                        ? new StreamContent(requestBody.Value as object as System.IO.Stream)
+                        httpRequestMessageLocalVar.Content = (requestBody.Value as object) is System.IO.Stream stream
+                        ? new StreamContent(stream)
                         : new StringContent(JsonSerializer.Serialize(requestBody.Value, _jsonSerializerOptions));
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
